@@ -870,6 +870,7 @@ namespace ToolBoxDemo
 			// Form1
 			// 
 			this.AllowDrop = true;
+			this.KeyPreview = true;
 			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(752, 486);
 			this.Controls.AddRange(new System.Windows.Forms.Control[] {
@@ -1218,17 +1219,18 @@ namespace ToolBoxDemo
 
 		/// <summary>
 		/// Capturing the mouse keeps MouseMove events coming to this label when a quick drag
-		/// outruns it. The label is also marked as the one Delete acts on.
+		/// outruns it. The label is also marked as the one Delete acts on. Under Mono a change
+		/// of border drops the capture that the press took, so it is taken again afterwards.
 		/// </summary>
 		private void Label_MouseDown(object sender, MouseEventArgs e)
 		{
-			((Label)sender).Capture = true;
-
 			if(LastLabel != null)			
 				LastLabel.BorderStyle = BorderStyle.None;
 			LastLabel = (Label)sender;
 			LastLabel.BorderStyle = BorderStyle.FixedSingle;
-		
+
+			((Label)sender).Capture = false;
+			((Label)sender).Capture = true;
 		}
 
 		private void Label_MouseMove(object sender, MouseEventArgs e)
