@@ -1135,9 +1135,9 @@ namespace ToolBoxDemo
 			LastLabel = label;
 			LastLabel.BorderStyle = BorderStyle.FixedSingle;
 			
-			// A label whose top-left point falls inside tb.ClientRectangle is not added to the
+			// A label whose top-left point falls inside tb.Bounds is not added to the
 			// form, though it has already become LastLabel.
-			if(tb.ClientRectangle.IntersectsWith(new Rectangle(label.Location, new Size(1,1))))
+			if(tb.Bounds.IntersectsWith(new Rectangle(label.Location, new Size(1,1))))
 				return;
 				
 			label.Show();
@@ -1270,6 +1270,8 @@ namespace ToolBoxDemo
 				{
 					Controls.Remove(LastLabel);
 					LastLabel.Hide();
+					LastLabel.Dispose();
+					LastLabel = null;
 				}
 			}
 		}
