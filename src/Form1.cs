@@ -44,8 +44,8 @@ namespace ToolBoxDemo
 		private Label label3;
 		private GroupBox groupBox3;
 		private NumericUpDown XSize;
-		private Label abc;
-		private Label abc2;
+		private Label XSizeLabel;
+		private Label YSizeLabel;
 		private NumericUpDown YSize;
 		private Button button6;
 		private Button Remove;
@@ -159,9 +159,9 @@ namespace ToolBoxDemo
 			this.label3 = new System.Windows.Forms.Label();
 			this.groupBox3 = new System.Windows.Forms.GroupBox();
 			this.button6 = new System.Windows.Forms.Button();
-			this.abc2 = new System.Windows.Forms.Label();
+			this.YSizeLabel = new System.Windows.Forms.Label();
 			this.YSize = new System.Windows.Forms.NumericUpDown();
-			this.abc = new System.Windows.Forms.Label();
+			this.XSizeLabel = new System.Windows.Forms.Label();
 			this.XSize = new System.Windows.Forms.NumericUpDown();
 			this.Remove = new System.Windows.Forms.Button();
 			this.RemoveNr = new System.Windows.Forms.NumericUpDown();
@@ -435,9 +435,9 @@ namespace ToolBoxDemo
 			// 
 			this.groupBox3.Controls.AddRange(new System.Windows.Forms.Control[] {
 																					this.button6,
-																					this.abc2,
+																					this.YSizeLabel,
 																					this.YSize,
-																					this.abc,
+																					this.XSizeLabel,
 																					this.XSize});
 			this.groupBox3.Location = new System.Drawing.Point(440, 336);
 			this.groupBox3.Name = "groupBox3";
@@ -456,13 +456,13 @@ namespace ToolBoxDemo
 			this.button6.Text = "Make this size";
 			this.button6.Click += new System.EventHandler(this.button6_Click);
 			// 
-			// abc2
+			// YSizeLabel
 			// 
-			this.abc2.Location = new System.Drawing.Point(24, 40);
-			this.abc2.Name = "abc2";
-			this.abc2.Size = new System.Drawing.Size(24, 23);
-			this.abc2.TabIndex = 3;
-			this.abc2.Text = "CY";
+			this.YSizeLabel.Location = new System.Drawing.Point(24, 40);
+			this.YSizeLabel.Name = "YSizeLabel";
+			this.YSizeLabel.Size = new System.Drawing.Size(24, 23);
+			this.YSizeLabel.TabIndex = 3;
+			this.YSizeLabel.Text = "CY";
 			// 
 			// YSize
 			// 
@@ -481,13 +481,13 @@ namespace ToolBoxDemo
 														 0,
 														 0});
 			// 
-			// abc
+			// XSizeLabel
 			// 
-			this.abc.Location = new System.Drawing.Point(24, 16);
-			this.abc.Name = "abc";
-			this.abc.Size = new System.Drawing.Size(24, 23);
-			this.abc.TabIndex = 1;
-			this.abc.Text = "CX";
+			this.XSizeLabel.Location = new System.Drawing.Point(24, 16);
+			this.XSizeLabel.Name = "XSizeLabel";
+			this.XSizeLabel.Size = new System.Drawing.Size(24, 23);
+			this.XSizeLabel.TabIndex = 1;
+			this.XSizeLabel.Text = "CX";
 			// 
 			// XSize
 			// 
