@@ -514,7 +514,7 @@ namespace ToolBoxDemo
 			this.Remove.Size = new System.Drawing.Size(80, 23);
 			this.Remove.TabIndex = 21;
 			this.Remove.Text = "Remove Tab";
-			this.Remove.Click += new System.EventHandler(this.button7_Click);
+			this.Remove.Click += new System.EventHandler(this.Remove_Click);
 			// 
 			// RemoveNr
 			// 
@@ -531,7 +531,7 @@ namespace ToolBoxDemo
 			this.button7.Size = new System.Drawing.Size(136, 23);
 			this.button7.TabIndex = 23;
 			this.button7.Text = "End Movement";
-			this.button7.Click += new System.EventHandler(this.button7_Click_1);
+			this.button7.Click += new System.EventHandler(this.button7_Click);
 			// 
 			// groupBox4
 			// 
@@ -1161,12 +1161,12 @@ namespace ToolBoxDemo
 			tb.SetSize(new Size((int)XSize.Value, (int)YSize.Value));		
 		}
 
-		private void button7_Click(object sender, System.EventArgs e)
+		private void Remove_Click(object sender, System.EventArgs e)
 		{
 			tb.RemoveTab((int)RemoveNr.Value);
 		}
 
-		private void button7_Click_1(object sender, System.EventArgs e)
+		private void button7_Click(object sender, System.EventArgs e)
 		{
 			tb.EndAllMovement();
 		}

@@ -243,7 +243,7 @@ namespace ToolBoxDemo.Tests
 				Assert.Equal("Extending", Demo.Text(form, "Status"));
 				Demo.Call(form, "Expand_Click", null, EventArgs.Empty);
 				Assert.Equal("Extending", Demo.Text(form, "Status"));
-				Demo.Call(form, "button7_Click_1", null, EventArgs.Empty);
+				Demo.Call(form, "button7_Click", null, EventArgs.Empty);
 				Assert.Equal("Extended", Demo.Text(form, "Status"));
 				Assert.Equal(0, box.Left);
 			}
