@@ -1056,12 +1056,12 @@ namespace ToolBoxDemo
 
 
 
-			ToolBoxTab SomTab = new ToolBoxTab();
-			SomTab.Caption = "General";
+			ToolBoxTab GeneralTab = new ToolBoxTab();
+			GeneralTab.Caption = "General";
 			// General reuses the Windows Forms image list.
-			SomTab.ImgList = this.WinFormsImgList; // image that this tab was bassed on
-			SomTab.ImgIndex = -1; // multiple images, default state
-			tb.AddTab(SomTab);			
+			GeneralTab.ImgList = this.WinFormsImgList; // image that this tab was bassed on
+			GeneralTab.ImgIndex = -1; // multiple images, default state
+			tb.AddTab(GeneralTab);			
 			
 			j = 0;			
 			AddItemToTB("Pointer", j++, 3);
