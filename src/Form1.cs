@@ -1121,10 +1121,9 @@ namespace ToolBoxDemo
 			label.Text = (string)e.Data.GetData("Text");
 			label.AutoSize = true;
 			
-			Point p = new Point(e.X, e.Y);
 			// DragEventArgs.X and Y are screen coordinates, so they are converted before being
 			// used as a location on the form.
-			label.Location = PointToClient(p);
+			label.Location = PointToClient(new Point(e.X, e.Y));
 			label.MouseMove += new MouseEventHandler(Label_MouseMove);
 			label.MouseDown += new MouseEventHandler(Label_MouseDown);
 			label.MouseUp += new MouseEventHandler(Label_MouseUp);
@@ -1229,8 +1228,8 @@ namespace ToolBoxDemo
 			LastLabel = (Label)sender;
 			LastLabel.BorderStyle = BorderStyle.FixedSingle;
 
-			((Label)sender).Capture = false;
-			((Label)sender).Capture = true;
+			LastLabel.Capture = false;
+			LastLabel.Capture = true;
 		}
 
 		private void Label_MouseMove(object sender, MouseEventArgs e)
